@@ -1,0 +1,8 @@
+namespace AquaCare.Persistence;
+
+/// <summary>
+/// Declares no members.
+/// </summary>
+public class PersistencePlaceholder
+{
+}
