@@ -37,7 +37,7 @@ internal partial class PflegeView : UserControl
         var werte = new double[boxes.Length];
         bool gueltig = true;
 
-        // Jede Box ohne Zahl wird rot markiert; gespeichert wird nur, wenn alle vier Zahlen enthalten.
+        // Jede Box ohne Zahl wird rot markiert; gespeichert wird nur, wenn alle vier eine Zahl enthalten.
         for (int i = 0; i < boxes.Length; i++)
         {
             if (double.TryParse(boxes[i].Text, out werte[i]))
