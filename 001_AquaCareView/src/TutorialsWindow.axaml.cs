@@ -72,8 +72,7 @@ namespace AquaCare.View
                 {
                     string imagePath = $"avares://AquaCare.View/{_images[_currentImageIndex]}";
                     Debug.WriteLine($"Lade Bild: {imagePath}");
-                    var uri = new Uri(imagePath);
-                    using var stream = AssetLoader.Open(uri);
+                    using var stream = AssetLoader.Open(new Uri(imagePath));
                     tutorialImage.Source = new Bitmap(stream);
                     // The counter is 1-based: index 2 of 7 reads "Bild 3 von 7".
                     _imageIndexTextBlock.Text = $"Bild {_currentImageIndex + 1} von {_images.Count}";

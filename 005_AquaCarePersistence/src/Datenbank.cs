@@ -127,15 +127,14 @@ namespace AquaCare.Persistence
                 {
                     while (reader.Read())
                     {
-                        Wert neuerWert = new Wert
+                        werte.Add(new Wert
                         {
                             Datum = reader.GetString(0),
                             Temperatur = reader.GetDouble(1),
                             PHWert = reader.GetDouble(2),
                             Nitrat = reader.GetDouble(3),
                             Ammoniak = reader.GetDouble(4)
-                        };
-                        werte.Add(neuerWert);
+                        });
                     }
                 }
             }
